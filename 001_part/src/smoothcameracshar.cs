@@ -1,0 +1,60 @@
+using UnityEngine;
+
+[AddComponentMenu("Camera-Control/Smooth Follow")]
+public class smoothcameracshar : MonoBehaviour {
+	public Transform target;
+	public float distance = 10.0f;
+	public float height = 5.0f;
+	public float heightDamping = 2.0f;
+	public float rotationDamping = 3.0f;
+	public float adRot;
+	private int i;
+	
+	void Start()
+	{
+		adRot=0;
+	
+	}
+
+	/// <summary>
+	/// LateUpdate runs after target movement in the same frame, so the camera follows this frame's
+	/// position.
+	/// </summary>
+	void LateUpdate()
+	{
+		if (!target)
+			return;
+		
+		
+		
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		
+		// adRot is added before damping, so a nonzero value keeps the camera turning until it is
+		// reset to 0.
+		float currentRotationAngle = transform.eulerAngles.y+adRot;
+		float currentHeight = transform.position.y;
+		
+		// Damp the rotation around the y-axis
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		
+		// Damp the height
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		
+		// Convert the angle into a rotation
+		Quaternion currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);
+		
+		// Set the position of the camera on the x-z plane to:
+		// distance meters behind the target
+		transform.position = target.position;
+		transform.position -= currentRotation * Vector3.forward * distance;
+		
+		// Set the height of the camera
+		transform.position = new Vector3(transform.position.x,wantedHeight,transform.position.z);
+		
+		// Always look at the target
+		transform.LookAt (target);
+		
+	}
+
+}
