@@ -22,13 +22,12 @@ public class cameraSwipe : MonoBehaviour {
 			{
 				fp=touch.position;
 				lp=touch.position;
+				touchPositions.Clear();
 			}
 			
 			
 			if(touch.phase==TouchPhase.Moved)
 			{
-				// The list is never cleared, so fp stays the first moved point since start and
-				// every later move compares against it.
 				touchPositions.Add(touch.position);
 				fp=touchPositions[0];
 				lp=touchPositions[touchPositions.Count-1];

@@ -65,6 +65,7 @@ public class Manager : MonoBehaviour {
         // GetInt returns 0 for a key never saved, so a first run starts with an empty bar.
         progress = PlayerPrefs.GetInt("progressreport");
         PlayerPrefs.SetInt("progressreport", progress);
+        level = PlayerPrefs.GetInt("levelreport");
         PlayerPrefs.SetInt("levelreport", level);
         progressbar = scroll.GetComponent<Scrollbar>();
         // Dividing by 50f keeps this floating point; integer division would give 0 for every
