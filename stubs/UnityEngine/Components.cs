@@ -19,7 +19,6 @@ namespace UnityEngine
 
 		public bool Play(string animation) { playing = animation; return true; }
 		public void Stop(string name) { if (playing == name) playing = null; }
-		public bool IsPlaying(string name) { return playing == name; }
 
 		public AnimationState this[string name]
 		{

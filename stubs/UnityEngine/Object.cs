@@ -85,7 +85,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		internal virtual void copied() { }
 	}
