@@ -51,6 +51,9 @@ public class HuntTests
 		Game.Do("wait 1");
 		Assert.InRange((fox.transform.position - start).magnitude, 0.95f, 1.05f);
 		Assert.Equal("fox_walk", fox.GetComponent<Foxrun>().anim.GetComponent<Animation>().playing);
+		Quaternion heading = fox.transform.rotation;
+		fox.GetComponent<Foxrun>().rotationChange();
+		Assert.NotEqual(heading.y, fox.transform.rotation.y);
 		Game.Do("move Animal " + (fox.transform.position.x + 8) + " 10 " + fox.transform.position.z);
 		start = fox.transform.position;
 		Game.Do("wait 0.2");
@@ -63,7 +66,12 @@ public class HuntTests
 		Assert.False(fox);
 		Assert.Equal(1, count("FoxDead(Clone)"));
 		Assert.Equal(3, count("FoxBlip(Clone)"));
-		GameObject rabbit = spawn(2, "Rabit(Clone)", 250, 279);
+		GameObject rabbit = spawn(2, "Rabit(Clone)", 350, 350);
+		Transform body = rabbit.GetComponent<Rabitrun>().anim.transform;
+		body.position = new Vector3(350, 12, 350);
+		Game.Do("wait 0.1");
+		Assert.Equal(10, body.position.y);
+		rabbit.transform.position = new Vector3(250, 10, 279);
 		Game.Do("wait 0.1");
 		Assert.False(rabbit);
 		Assert.Equal(0, count("RabitDead(Clone)"));
@@ -147,12 +155,19 @@ public class HuntTests
 		Assert.Equal(new Vector3(247, 10, 237), GameObject.Find("Cub").transform.position);
 		Assert.Equal(new Vector3(253, 10, 237), GameObject.Find("Cub1").transform.position);
 		Assert.Equal("lion_idle", Game.Get<Animation>("Cub").playing);
-		GameObject bear = spawn(4, "Bear(Clone)", 250, 215);
+		GameObject bear = spawn(4, "Bear(Clone)", 247, 237);
+		Game.Do("wait 0.1");
+		bear.transform.position = new Vector3(250, 10, 215);
+		Game.Do("wait 0.5");
+		Assert.Equal("lion_idle", Game.Get<Animation>("Cub").playing);
+		Assert.Equal(new Vector3(247, 10, 237), GameObject.Find("Cub").transform.position);
 		Game.Do("click Cub chaseAnimal Bear(Clone)", "click Cub1 chaseAnimal Bear(Clone)", "wait 0.5");
 		Assert.Equal("lion_run", Game.Get<Animation>("Cub").playing);
 		Assert.Equal("lion_run", Game.Get<Animation>("Cub1").playing);
 		Game.Do("wait 5");
 		Lionfollow cub = Game.Get<Lionfollow>("Cub");
+		// The bear walks on, so contact breaks and is made again every few frames.
+		for (int i = 0; i < 10 && !cub.attack; i++) Engine.Frame();
 		Assert.True(cub.attack);
 		Assert.False(cub.follow);
 		Assert.InRange((GameObject.Find("Cub1").transform.position - bear.transform.position).magnitude, 0, 1.5f);
@@ -163,5 +178,8 @@ public class HuntTests
 		Assert.True(cub.takePos);
 		Assert.InRange((new Vector3(247, 10, 237) - GameObject.Find("Cub").transform.position).magnitude, 0, 1);
 		Assert.Equal(new Vector3(253, 10, 237), GameObject.Find("Cub1").transform.position);
+		Game.Do("click Cub stopChasing", "wait 5", "move Bear(Clone) 250 10 215", "click Cub chaseAnimal Bear(Clone)", "wait 8");
+		Assert.False(cub.takePos);
+		Assert.InRange((GameObject.Find("Cub").transform.position - bear.transform.position).magnitude, 0, 2);
 	}
 }

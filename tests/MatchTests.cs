@@ -81,6 +81,7 @@ public class MatchTests
 		Game.Do("click Animal runButton", "wait 0.1");
 		Assert.Equal("dino_walk", Game.Get<Animation>("Animal").playing);
 		Assert.False(player.btnrun);
+		Assert.Equal(3, Game.Get<Lionfollow>("Cub").speed);
 	}
 
 	[Fact]
@@ -179,8 +180,10 @@ public class MatchTests
 		Transform camera = GameObject.Find("Main Camera").transform;
 		Assert.Equal(new Vector3(300, 15, 290), camera.position);
 		Game.Do("swipe up", "wait 0.1");
-		Assert.Equal(9, Game.Get<smoothcameracshar>("Main Camera").height);
-		Assert.Equal(19, camera.position.y, 3);
+		Assert.Equal(7, Game.Get<smoothcameracshar>("Main Camera").height);
+		Assert.InRange(camera.position.y, 15.2f, 16);
+		Game.Do("wait 3");
+		Assert.Equal(17, camera.position.y, 1);
 		Game.Do("swipe down");
 		Assert.Equal(5, Game.Get<smoothcameracshar>("Main Camera").height);
 	}
@@ -190,10 +193,10 @@ public class MatchTests
 	{
 		Game.Start("Main");
 		Game.Do("swipe up");
-		foreach (float y in new[] { 700, 620, 540, 460 })
-			Engine.Touch(y == 700 ? TouchPhase.Began : TouchPhase.Moved, new Vector2(640, y));
+		foreach (float y in new[] { 100, 110, 120 })
+			Engine.Touch(y == 100 ? TouchPhase.Began : TouchPhase.Moved, new Vector2(640, y));
 		Engine.Run(0.1f);
-		Assert.Equal(5, Game.Get<smoothcameracshar>("Main Camera").height);
+		Assert.Equal(7, Game.Get<smoothcameracshar>("Main Camera").height);
 	}
 
 	[Fact]

@@ -47,7 +47,10 @@ public class RuleTests
 	[Fact]
 	public void RowNeedingTwoKillsCountsBoth()
 	{
-		startAt("quest_number", 16);
+		startAt("quest_number", 15);
+		kill(1, 8, 7);
+		Assert.Equal("16 / 20", text("questTxt0"));
+		Assert.Equal("0 / 1", text("questTxt3"));
 		kill(0, 4, 7);
 		Assert.Equal("16 / 20", text("questTxt0"));
 		Assert.Equal("1 / 2", text("questTxt2"));

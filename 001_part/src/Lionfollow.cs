@@ -51,12 +51,11 @@ public class Lionfollow : MonoBehaviour {
 			}
 			
 		}
-		else if(follow)
+		// enemy is only set by chaseAnimal; without one, or once it is destroyed, the cub idles.
+		else if(follow && enemy)
 		{
 			animation.Play("lion_run");
 			animation["lion_run"].speed=1.5f;
-			// enemy is only set by chaseAnimal, so reaching this branch before a chase means a
-			// null enemy.
 			transform.position=Vector3.MoveTowards(transform.position,enemy.transform.position,Time.deltaTime*5);
 			
 			
@@ -76,6 +75,7 @@ public class Lionfollow : MonoBehaviour {
 		enemy=animal;
 		follow=true;
 		takePos=false;
+		StopCoroutine("takingPos");
 		
 		
 	}

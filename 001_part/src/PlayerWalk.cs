@@ -17,6 +17,7 @@ public class PlayerWalk : MonoBehaviour {
 		
 		/* Healthbar  Variables*/
 		private GameObject meatEat;
+		private GameObject meatFinish;
 		private Scrollbar meatEatbar;
 		public GameObject meatButton;
 		
@@ -125,8 +126,8 @@ increaseHealth=true;//user can be refilled by meat moving closer to meat
 				animation.Play("dino_run");//characters running script
 				animation["dino_run"].speed=1.0f;//running speed
 				GameObject[] cub;
-			// Every Cub must carry Lionfollow or GetComponent returns null here; speed is never
-			// reset to 3 after running stops.
+			// Every Cub must carry Lionfollow or GetComponent returns null here; walking sets
+			// speed back to 3.
 			cub=GameObject.FindGameObjectsWithTag("Cub");//for speed bonus
 				foreach(GameObject cubObj in cub)
 				{
@@ -142,6 +143,10 @@ increaseHealth=true;//user can be refilled by meat moving closer to meat
 				{
 					animpower=animpower+1;
 				powershow.size=animpower/2000;
+				}
+				foreach(GameObject cubObj in GameObject.FindGameObjectsWithTag("Cub"))
+				{
+				cubObj.GetComponent<Lionfollow>().speed=3;
 				}
 			walkAnim();
 			}
@@ -197,11 +202,10 @@ Walkanim();//running function call
 		}
 		
 		
-		// An empty chunk destroys one Finish object and refills the chunk for the next piece of
-		// meat.
+		// An empty chunk destroys the meat last touched and refills the chunk for the next piece
+		// of meat.
 		if(meatEater<=0)
 		{
-			GameObject meatFinish=GameObject.FindWithTag("Finish");
 			Destroy(meatFinish);
 			meatEater=250;
 			meatEatbar.size=meatEater/250;
@@ -251,6 +255,7 @@ Walkanim();//running function call
 		if (animpower < 0) {
 			//Character cant run
 			btnrun = false;
+			i=0;
 		}
 	}//update end
 	
@@ -421,6 +426,7 @@ void OnCollisionExit(Collision col)
 				*/			
 		if(col.gameObject.tag=="Finish")
 		{
+			meatFinish=col.gameObject;
 			meatButton.SetActive(true);
 			increaseHealth=true;
 		}

@@ -31,10 +31,11 @@ public class cameraSwipe : MonoBehaviour {
 				touchPositions.Add(touch.position);
 				fp=touchPositions[0];
 				lp=touchPositions[touchPositions.Count-1];
-				// Each moved frame past the threshold steps height again, so one long swipe can
-				// make several 2-unit steps.
+				// A step starts the measure again, so a long swipe steps once for each further
+				// 10% of screen height.
 				if(Mathf.Abs(lp.y-fp.y)>dragDistance && mover)
 				{
+					touchPositions.Clear();
 					GameObject maincamObject;
 					maincamObject=GameObject.Find("Main Camera");
 					smoothcameracshar sm=maincamObject.GetComponent<smoothcameracshar>();

@@ -19,6 +19,7 @@ public class ButtonAnim : MonoBehaviour {
             {
                 count += 1;
                 animation.Play("StealthAnimation");
+                StopCoroutine("tempMethod");
                 StartCoroutine("tempMethod");
             }
        

@@ -31,6 +31,7 @@ public class DeerWalk : MonoBehaviour
         if (animaH.y > 11) 
         {
             animaH.y = 10;
+            transform.position = animaH;
         }
 
 

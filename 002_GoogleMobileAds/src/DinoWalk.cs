@@ -32,6 +32,7 @@ public class DinoWalk : MonoBehaviour
         if (animaH.y > 11)
         {
             animaH.y = 10;
+            transform.position = animaH;
         }
 
 

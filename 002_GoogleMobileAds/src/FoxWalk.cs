@@ -32,6 +32,7 @@ public class FoxWalk : MonoBehaviour
         if (animaH.y > 11)
         {
             animaH.y = 10;
+            transform.position = animaH;
         }
 
         if (animCheck == true)  // if player is near by. then running.

@@ -28,12 +28,12 @@ public class Foxrun : MonoBehaviour
     }
     public void rotationChange()
     {
-        DeerWalk temp;
-        temp = anim.GetComponent<DeerWalk>();
+        FoxWalk temp;
+        temp = anim.GetComponent<FoxWalk>();
         Quaternion temp1 = temp.target;
         temp2 = transform.rotation;
 
-        // Moves the raw y component of the quaternion, not an angle, 0.02 toward DeerWalk's
+        // Moves the raw y component of the quaternion, not an angle, 0.02 toward FoxWalk's
         // target; Update slerps toward temp2 while running.
         if (temp1.y < temp2.y)
         {

@@ -137,8 +137,8 @@ public class Manager : MonoBehaviour {
     public void Instanceobject(int i)
     {
         Vector3 position = target.transform.position;
-        // The integer overload excludes its maximum, so val is 0, 1 or 2.
-        int val = Random.Range(0,3);
+        // The integer overload excludes its maximum, so val is 0, 1, 2 or 3.
+        int val = Random.Range(0,4);
         if (val == 0)
         {
             // Integer overload: x lands in 50..449. z is placed 80 to 100 units from the player,
@@ -924,6 +924,7 @@ public class Manager : MonoBehaviour {
             task1 = 0;
             task2 = 0;
             task3 = 0;
+            diedAnimNo = 500;
             quest16();
         }
     }
@@ -1043,6 +1044,7 @@ public class Manager : MonoBehaviour {
             task1 = 0;
             task2 = 0;
             task3 = 0;
+            diedAnimNo = 500;
             quest18();
         }
     }
@@ -1169,6 +1171,7 @@ public class Manager : MonoBehaviour {
             task1 = 0;
             task2 = 0;
             task3 = 0;
+            diedAnimNo = 500;
             quest20();
         }
     }

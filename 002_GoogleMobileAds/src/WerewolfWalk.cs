@@ -27,6 +27,7 @@ public class WerewolfWalk : MonoBehaviour {
 		Vector3 pos = transform.position;
 		if(pos.y > 11f)
 			pos.y = 10f;
+		transform.position = pos;
 		if(animCheck)
 		{
 			animation.Play("werewolf_walk");

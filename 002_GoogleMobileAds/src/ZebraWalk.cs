@@ -25,6 +25,7 @@ public class ZebraWalk : MonoBehaviour {
 		Vector3 pos = transform.position;
 		if(pos.y > 11f)
 			pos.y = 10f;
+		transform.position = pos;
 		if(animCheck)
 		{
 			animation.Play("zebra_run");

@@ -105,6 +105,9 @@ namespace UnityEngine
 
 		// Runs the coroutine to its first yield at once.
 		public Coroutine StartCoroutine(string methodName) { return Engine.startCoroutine(this, methodName); }
+
+		// Stops every coroutine that this behaviour started under that name.
+		public void StopCoroutine(string methodName) { Engine.stopCoroutine(this, methodName); }
 	}
 
 	public class YieldInstruction { }
