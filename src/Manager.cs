@@ -252,10 +252,10 @@ public class Manager : MonoBehaviour {
             blip1.target = animal.transform;
             position.x = Random.Range(position.x + 1, position.x + 20);
             animal.transform.position = position;
-            Bearrun rabit = animal.GetComponent<Bearrun>();
+            Bearrun bear = animal.GetComponent<Bearrun>();
             RawImage raw = blip.GetComponent<RawImage>();
             raw.rectTransform.localScale = new Vector2(6f, 6f);
-            rabit.minimapImage3 = blip;
+            bear.minimapImage3 = blip;
         
         }
         else if (i == 5)
@@ -267,10 +267,10 @@ public class Manager : MonoBehaviour {
             blip1.target = animal.transform;
             position.x = Random.Range(position.x + 1, position.x + 20);
             animal.transform.position = position;
-            Rhinorun rabit = animal.GetComponent<Rhinorun>();
+            Rhinorun rhino = animal.GetComponent<Rhinorun>();
             RawImage raw = blip.GetComponent<RawImage>();
             raw.rectTransform.localScale = new Vector2(6f, 6f);
-            rabit.minimapImage3 = blip;
+            rhino.minimapImage3 = blip;
         }
         else if (i == 6)
         {
@@ -281,10 +281,10 @@ public class Manager : MonoBehaviour {
             blip1.target = animal.transform;
             position.x = Random.Range(position.x + 1, position.x + 20);
             animal.transform.position = position;
-            Lionrun rabit = animal.GetComponent<Lionrun>();
+            Lionrun lion = animal.GetComponent<Lionrun>();
             RawImage raw = blip.GetComponent<RawImage>();
             raw.rectTransform.localScale = new Vector2(6f, 6f);
-            rabit.minimapImage3 = blip;
+            lion.minimapImage3 = blip;
         }
         else if (i == 7)
         {
@@ -295,10 +295,10 @@ public class Manager : MonoBehaviour {
             blip1.target = animal.transform;
             position.x = Random.Range(position.x + 1, position.x + 20);
             animal.transform.position = position;
-            Werewolfrun rabit = animal.GetComponent<Werewolfrun>();
+            Werewolfrun werewolf = animal.GetComponent<Werewolfrun>();
             RawImage raw = blip.GetComponent<RawImage>();
             raw.rectTransform.localScale = new Vector2(6f, 6f);
-            rabit.minimapImage3 = blip;
+            werewolf.minimapImage3 = blip;
         }
         else if (i == 8)
         {
@@ -309,10 +309,10 @@ public class Manager : MonoBehaviour {
             blip1.target = animal.transform;
             position.x = Random.Range(position.x + 1, position.x + 20);
             animal.transform.position = position;
-            Dinorun rabit = animal.GetComponent<Dinorun>();
+            Dinorun dino = animal.GetComponent<Dinorun>();
             RawImage raw = blip.GetComponent<RawImage>();
             raw.rectTransform.localScale = new Vector2(6f, 6f);
-            rabit.minimapImage3 = blip;
+            dino.minimapImage3 = blip;
         }
         else { }
         
@@ -336,10 +336,9 @@ public class Manager : MonoBehaviour {
         }
         PlayerPrefs.SetInt("progressreport",progress);
         Debug.Log(progress);
-        float var= progress / 50f;
-        progressbar.size = var;
-        Debug.Log(var+ " oooo");
-        progreeText.text = ((int)(var * 100)).ToString() + "%";
+        progressbar.size = progress / 50f;
+        Debug.Log(progressbar.size+ " oooo");
+        progreeText.text = ((int)(progressbar.size * 100)).ToString() + "%";
         Debug.Log((int)(progressbar.size));
     }
     

@@ -282,7 +282,6 @@ Walkanim();//running function call
 	{
 		// Toggle: odd presses start running, even presses stop it, and i goes back to 0.
 		i=i+1;
-		GameObject player=GameObject.Find("Player");
 		
 		if (i>1)
 		{

@@ -4,10 +4,6 @@ public class mapCameraFollow : MonoBehaviour
 {
 	public Transform target;
 
-	public mapCameraFollow()
-	{
-	}
-
 	// Use this for initialization
 	void Start()
 	{
