@@ -19,15 +19,15 @@ public class ButtonAnim : MonoBehaviour {
             {
                 count += 1;
                 animation.Play("StealthAnimation");
-                StopCoroutine("tempMethod");
-                StartCoroutine("tempMethod");
+                StopCoroutine("stopAnimation");
+                StartCoroutine("stopAnimation");
             }
        
     }
     /// <summary>
     /// Stops the effect ten seconds after the click that started this coroutine.
     /// </summary>
-    IEnumerator tempMethod()
+    IEnumerator stopAnimation()
     {
         yield return new WaitForSeconds(10f);
         animation.Stop("StealthAnimation");

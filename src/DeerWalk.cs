@@ -56,15 +56,15 @@ public class DeerWalk : MonoBehaviour
     {
         if (animaHealth <= 0)
         {
-            Deerrun instance5 = animMain.GetComponent<Deerrun>();
-            instance5.objectDestroy();
+            Deerrun deer = animMain.GetComponent<Deerrun>();
+            deer.objectDestroy();
 
 
-            GameObject Managea = GameObject.Find("Manage");
-            Manager di = Managea.GetComponent<Manager>();
+            GameObject manObj = GameObject.Find("Manage");
+            Manager manager = manObj.GetComponent<Manager>();
             // Destroy is deferred to the end of the frame, so this transform can still be read
             // after objectDestroy above.
-            di.InstanceDieAnim(0, transform.position, transform.rotation);
+            manager.InstanceDieAnim(0, transform.position, transform.rotation);
 
 
 
@@ -77,8 +77,8 @@ public class DeerWalk : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
             target = col.gameObject.transform.rotation;
-            Deerrun animation3 = animMain.GetComponent<Deerrun>();
-            animation3.rotationChange();
+            Deerrun deer = animMain.GetComponent<Deerrun>();
+            deer.rotationChange();
 
         }
     }
@@ -91,15 +91,15 @@ public class DeerWalk : MonoBehaviour
             // The player is looked up by the name "Animal"; if no object has that name, this
             // throws.
             GameObject player = GameObject.Find("Animal");
-            PlayerWalk instance3 = player.GetComponent<PlayerWalk>();
-            bool c = instance3.attackPressed;
+            PlayerWalk animal = player.GetComponent<PlayerWalk>();
+            bool attackPress = animal.attackPressed;
             target = col.gameObject.transform.rotation;
-            Deerrun animation3 = animMain.GetComponent<Deerrun>();
-            animation3.rotationChange();
+            Deerrun deer = animMain.GetComponent<Deerrun>();
+            deer.rotationChange();
             // This runs on every physics step while touching, so at 10 per step 1000 health lasts
             // 100 steps of held attack. The > 0 check stops the death effect from spawning twice
             // before the deer is removed.
-            if (c == true && animaHealth > 0)
+            if (attackPress == true && animaHealth > 0)
             {
                 animaHealth -= 10;
                 healer.size = animaHealth / 1000;
@@ -114,8 +114,8 @@ public class DeerWalk : MonoBehaviour
         // Water removes the deer without spawning the death effect.
         if (col.gameObject.tag == "Water")
         {
-            Deerrun animation3 = animMain.GetComponent<Deerrun>();
-            animation3.objectDestroy();
+            Deerrun deer = animMain.GetComponent<Deerrun>();
+            deer.objectDestroy();
         }
 
 

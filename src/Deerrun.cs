@@ -35,18 +35,18 @@ public class Deerrun : MonoBehaviour
     /// </summary>
     public void rotationChange()   // animal's rotation change when sec animation hit with player
     {
-        DeerWalk animation2 = anim.GetComponent<DeerWalk>();
-        Quaternion testa = animation2.target;
+        DeerWalk deer = anim.GetComponent<DeerWalk>();
+        Quaternion target = deer.target;
 
         temp2 = transform.rotation;
 
-        if (testa.y < temp2.y)
+        if (target.y < temp2.y)
         {
             temp2.y -= 0.02f;
             transform.rotation = temp2;
         }
 
-        else if (testa.y >= temp2.y)
+        else if (target.y >= temp2.y)
         {
             temp2.y += 0.02f;
             transform.rotation = temp2;
@@ -78,8 +78,8 @@ public class Deerrun : MonoBehaviour
         if (sphere.gameObject.tag == "Player")
         {
 
-            DeerWalk animation2 = anim.GetComponent<DeerWalk>();
-            animation2.animCheck = true;
+            DeerWalk deer = anim.GetComponent<DeerWalk>();
+            deer.animCheck = true;
             run = true;
         }
 
@@ -90,8 +90,8 @@ public class Deerrun : MonoBehaviour
     {
         if (sphere.gameObject.tag == "Player")
         {
-            DeerWalk animation2 = anim.GetComponent<DeerWalk>();
-            animation2.animCheck = false;
+            DeerWalk deer = anim.GetComponent<DeerWalk>();
+            deer.animCheck = false;
             run = false;
         }
 

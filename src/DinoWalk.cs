@@ -61,15 +61,15 @@ public class DinoWalk : MonoBehaviour
     {
         if (animaHealth <= 0)
         {
-            GameObject Manageb = GameObject.Find("Manage");
-            Manager dib = Manageb.GetComponent<Manager>();
+            GameObject manObj = GameObject.Find("Manage");
+            Manager manager = manObj.GetComponent<Manager>();
             // The death effect is spawned at this pose before removal. Both calls read this
             // transform in the same frame.
-            dib.InstanceDieAnim(8, transform.position, transform.rotation);
+            manager.InstanceDieAnim(8, transform.position, transform.rotation);
 
-            Dinorun animation7 = animMain.GetComponent<Dinorun>();
+            Dinorun dino = animMain.GetComponent<Dinorun>();
             
-            animation7.objectDestroy();
+            dino.objectDestroy();
         }
 
     }
@@ -91,20 +91,20 @@ public class DinoWalk : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
 
-            Dinorun attack1 = animMain.GetComponent<Dinorun>();
-            attack1.run = false;
+            Dinorun dino = animMain.GetComponent<Dinorun>();
+            dino.run = false;
             // Clearing run and setting stop halts the chase while the dino is in contact.
-            attack1.stop = true;
+            dino.stop = true;
 
             animAttack = true;
 
             animCheck = false;
             GameObject player = GameObject.Find("Animal");
-            PlayerWalk instance3 = player.GetComponent<PlayerWalk>();
-            bool c = instance3.attackPressed;
+            PlayerWalk animal = player.GetComponent<PlayerWalk>();
+            bool attackPress = animal.attackPressed;
             // At 10 per physics step, 7000 health needs 700 steps of held attack. The > 0 check
             // stops a second death trigger before removal.
-            if (c == true && animaHealth > 0)
+            if (attackPress == true && animaHealth > 0)
             {
                 animaHealth -= 10;
                 healer.size = animaHealth / 7000;
@@ -115,8 +115,8 @@ public class DinoWalk : MonoBehaviour
 
         if (col.gameObject.tag == "Water")
         {
-            Dinorun animation7 = animMain.GetComponent<Dinorun>();
-            animation7.objectDestroy();
+            Dinorun dino = animMain.GetComponent<Dinorun>();
+            dino.objectDestroy();
         }
 
 
@@ -127,10 +127,10 @@ public class DinoWalk : MonoBehaviour
     {
         if (col.gameObject.tag == "Player")  // player leave the collide area
         {
-            Dinorun ani1 = animMain.GetComponent<Dinorun>();
+            Dinorun dino = animMain.GetComponent<Dinorun>();
             // Leaving contact restarts the chase, because Dinorun tests run before stop.
-            ani1.run = true;
-            ani1.stop = false;
+            dino.run = true;
+            dino.stop = false;
             animAttack = false;
             animCheck = true;
 

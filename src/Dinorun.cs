@@ -70,8 +70,8 @@ public class Dinorun : MonoBehaviour
             // target is assigned only here, and the chase in Update reads it. run must not become
             // true before a player has entered.
             target = sphere.gameObject.transform;
-            DinoWalk ani2 = anim.GetComponent<DinoWalk>();
-            ani2.animCheck = true;
+            DinoWalk dino = anim.GetComponent<DinoWalk>();
+            dino.animCheck = true;
             run = true;
         }
 
@@ -82,8 +82,8 @@ public class Dinorun : MonoBehaviour
     {
         if (sphere.gameObject.tag == "Player")
         {
-            DinoWalk ani2 = anim.GetComponent<DinoWalk>();
-            ani2.animCheck = false;
+            DinoWalk dino = anim.GetComponent<DinoWalk>();
+            dino.animCheck = false;
             run = false;
         }
 

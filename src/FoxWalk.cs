@@ -52,16 +52,16 @@ public class FoxWalk : MonoBehaviour
         if (animaHealth <= 0)
         {
             
-            GameObject Managec = GameObject.Find("Manage");
-            Manager dic = Managec.GetComponent<Manager>();
+            GameObject manObj = GameObject.Find("Manage");
+            Manager manager = manObj.GetComponent<Manager>();
             // The death effect comes first, then removal. Destroy is deferred to the end of the
             // frame, so the position is still valid either way.
-            dic.InstanceDieAnim(3, transform.position, transform.rotation);
+            manager.InstanceDieAnim(3, transform.position, transform.rotation);
 
 
-            Foxrun animation4 = animMain.GetComponent<Foxrun>();
+            Foxrun fox = animMain.GetComponent<Foxrun>();
             
-            animation4.objectDestroy();
+            fox.objectDestroy();
 
         }
 
@@ -73,7 +73,7 @@ public class FoxWalk : MonoBehaviour
         {
             // Stores the rotation of the object named "Animal" rather than the collider's.
             target = GameObject.Find("Animal").transform.rotation;
-            Foxrun animation = animMain.GetComponent<Foxrun>();
+            Foxrun fox = animMain.GetComponent<Foxrun>();
            
             
             
@@ -88,10 +88,10 @@ public class FoxWalk : MonoBehaviour
 
         if(col.gameObject.tag == "Player")
         {
-            Foxrun animation4 = animMain.GetComponent<Foxrun>();
+            Foxrun fox = animMain.GetComponent<Foxrun>();
             
             // Clearing run stops the fox from fleeing while it is in contact.
-            animation4.run = false;
+            fox.run = false;
             
             animAttack = true;
             
@@ -99,11 +99,11 @@ public class FoxWalk : MonoBehaviour
             // during contact.
             animCheck = false;
             GameObject player = GameObject.Find("Animal");
-            PlayerWalk instance3 = player.GetComponent<PlayerWalk>();
-            bool c = instance3.attackPressed;
+            PlayerWalk animal = player.GetComponent<PlayerWalk>();
+            bool attackPress = animal.attackPressed;
             // 60 physics steps of held attack take 600 health to zero. The > 0 check keeps the
             // death effect from spawning twice.
-            if (c == true && animaHealth > 0)
+            if (attackPress == true && animaHealth > 0)
             {
                 animaHealth -= 10;
                 healer.size = animaHealth / 600;
@@ -114,8 +114,8 @@ public class FoxWalk : MonoBehaviour
 
         if (col.gameObject.tag == "Water")
         {
-            Foxrun animation4 = animMain.GetComponent<Foxrun>();
-            animation4.objectDestroy();
+            Foxrun fox = animMain.GetComponent<Foxrun>();
+            fox.objectDestroy();
         }
 
 
@@ -126,12 +126,12 @@ public class FoxWalk : MonoBehaviour
     {
         if (col.gameObject.tag == "Player")  // player leave the boundary
         {
-            Foxrun animation4 = animMain.GetComponent<Foxrun>();
+            Foxrun fox = animMain.GetComponent<Foxrun>();
 
 
             // When contact ends, the fox runs again whether or not the player is still inside its
             // trigger.
-            animation4.run = true;
+            fox.run = true;
             
             animAttack = false;
 

@@ -28,20 +28,20 @@ public class Foxrun : MonoBehaviour
     }
     public void rotationChange()
     {
-        FoxWalk temp;
-        temp = anim.GetComponent<FoxWalk>();
-        Quaternion temp1 = temp.target;
+        FoxWalk fox;
+        fox = anim.GetComponent<FoxWalk>();
+        Quaternion target = fox.target;
         temp2 = transform.rotation;
 
         // Moves the raw y component of the quaternion, not an angle, 0.02 toward FoxWalk's
         // target; Update slerps toward temp2 while running.
-        if (temp1.y < temp2.y)
+        if (target.y < temp2.y)
         {
             temp2.y = temp2.y - 0.02f;
             transform.rotation = temp2;
 
         }
-        else if (temp1.y >= temp2.y)
+        else if (target.y >= temp2.y)
         {
             temp2.y = temp2.y + 0.02f;
             transform.rotation = temp2;
@@ -77,9 +77,9 @@ public class Foxrun : MonoBehaviour
         if (sphere.gameObject.tag == "Player")
         {
           // Keeps the FoxWalk flag in step with run.
-          FoxWalk temp;
-          temp = anim.GetComponent<FoxWalk>();
-          temp.animCheck = true;
+          FoxWalk fox;
+          fox = anim.GetComponent<FoxWalk>();
+          fox.animCheck = true;
             run = true;
         }
     }
@@ -88,9 +88,9 @@ public class Foxrun : MonoBehaviour
     {
         if (sphere.gameObject.tag == "Player")
         {
-            FoxWalk temp;
-            temp = anim.GetComponent<FoxWalk>();
-            temp.animCheck = false;
+            FoxWalk fox;
+            fox = anim.GetComponent<FoxWalk>();
+            fox.animCheck = false;
             run = false;
         }
     }

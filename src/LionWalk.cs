@@ -59,17 +59,17 @@ public class LionWalk : MonoBehaviour
         if (animaHealth <= 0)
         {
             
-            GameObject Managef = GameObject.Find("Manage");
-            Manager dif = Managef.GetComponent<Manager>();
+            GameObject manObj = GameObject.Find("Manage");
+            Manager manager = manObj.GetComponent<Manager>();
           
             // The death effect is spawned at the lion's position and rotation before it is
             // removed.
-            dif.InstanceDieAnim(6, transform.position, transform.rotation);
+            manager.InstanceDieAnim(6, transform.position, transform.rotation);
 
 
-            Lionrun animation6 = animMain.GetComponent<Lionrun>();
+            Lionrun lion = animMain.GetComponent<Lionrun>();
            
-            animation6.objectDestroy();
+            lion.objectDestroy();
         }
 
     }
@@ -90,21 +90,21 @@ public class LionWalk : MonoBehaviour
 
         if (col.gameObject.tag == "Player")
         {
-            Lionrun attack = animMain.GetComponent<Lionrun>();
-            attack.run = false;
+            Lionrun lion = animMain.GetComponent<Lionrun>();
+            lion.run = false;
             // Halts the chase while the lion is touching the player.
-            attack.stop = true;
+            lion.stop = true;
 
             animAttack = true;
             
             // Clearing animCheck lets Update reach the attack branch.
             animCheck = false;
             GameObject player = GameObject.Find("Animal");
-            PlayerWalk instance3 = player.GetComponent<PlayerWalk>();
-            bool c = instance3.attackPressed;
+            PlayerWalk animal = player.GetComponent<PlayerWalk>();
+            bool attackPress = animal.attackPressed;
             // 500 physics steps of held attack empty 5000 health. The > 0 check avoids a repeated
             // death before removal.
-            if (c == true && animaHealth > 0)
+            if (attackPress == true && animaHealth > 0)
             {
                 animaHealth -= 10;
                 healer.size = animaHealth / 5000;
@@ -116,8 +116,8 @@ public class LionWalk : MonoBehaviour
         // Water removes the lion without spawning the death effect.
         if (col.gameObject.tag == "Water")
         {
-            Lionrun animation6 = animMain.GetComponent<Lionrun>();
-            animation6.objectDestroy();
+            Lionrun lion = animMain.GetComponent<Lionrun>();
+            lion.objectDestroy();
         }
 
 
@@ -128,10 +128,10 @@ public class LionWalk : MonoBehaviour
     {
         if (col.gameObject.tag == "Player")
         {
-            Lionrun ani = animMain.GetComponent<Lionrun>();
+            Lionrun lion = animMain.GetComponent<Lionrun>();
             // When contact ends, the chase and the walk clip resume.
-            ani.run = true;
-            ani.stop = false;
+            lion.run = true;
+            lion.stop = false;
             animAttack = false;
 
             animCheck = true;

@@ -58,9 +58,9 @@ public class Lionrun : MonoBehaviour
         {
             // Target is kept after exit and replaced on the next entry.
             target = sphere.gameObject.transform;
-            LionWalk temp;
-            temp = anim.GetComponent<LionWalk>();
-            temp.animCheck = true;
+            LionWalk lion;
+            lion = anim.GetComponent<LionWalk>();
+            lion.animCheck = true;
             run = true;
         }
     }
@@ -69,9 +69,9 @@ public class Lionrun : MonoBehaviour
     {
         if (sphere.gameObject.tag == "Player")
         {
-            LionWalk temp;
-            temp = anim.GetComponent<LionWalk>();
-            temp.animCheck = false;
+            LionWalk lion;
+            lion = anim.GetComponent<LionWalk>();
+            lion.animCheck = false;
             run = false;
         }
     }

@@ -9,8 +9,8 @@ public class SelectedPlayer : MonoBehaviour {
 	void Start () {
 		// An unset key reads as 0, so music stays off until it is switched on from the title
 		// screen.
-		int forSound = PlayerPrefs.GetInt("musicvalue");
-		if(forSound == 1)
+		int forMusic = PlayerPrefs.GetInt("musicvalue");
+		if(forMusic == 1)
 		{
 			GameObject soundmaster = GameObject.Find("soundMaster");
 			BGSound bgsound = soundmaster.GetComponent<BGSound>();

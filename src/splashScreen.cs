@@ -25,8 +25,8 @@ public class splashScreen : MonoBehaviour {
 		music = PlayerPrefs.GetInt("musicvalue");
 		sound = PlayerPrefs.GetInt("soundvalue");
 		// Unset keys read as 0, so both toggles show off on first launch.
-		int forSound = PlayerPrefs.GetInt("musicvalue");
-		if(forSound == 1)
+		int forMusic = PlayerPrefs.GetInt("musicvalue");
+		if(forMusic == 1)
 		{
 			music_img.texture = music_on;
 			GameObject soundmaster = GameObject.Find("soundMaster");
@@ -40,8 +40,8 @@ public class splashScreen : MonoBehaviour {
 			BGSound bgsound = soundmaster.GetComponent<BGSound>();
 			bgsound.bgStop();
 		}
-		int forSound1 = PlayerPrefs.GetInt("soundvalue");
-		if(forSound1 == 1)
+		int forSound = PlayerPrefs.GetInt("soundvalue");
+		if(forSound == 1)
 		{
 			sound_img.texture = sound_on;
 		

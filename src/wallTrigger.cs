@@ -20,8 +20,8 @@ public class wallTrigger : MonoBehaviour {
 		if(col.gameObject.tag == "Player")
 		{
 			GameObject obj = GameObject.FindWithTag("Player");
-			PlayerWalk player1 = obj.GetComponent<PlayerWalk>();
-			player1.animaHealth -= 50f;
+			PlayerWalk player = obj.GetComponent<PlayerWalk>();
+			player.animaHealth -= 50f;
 		}
 	}
 }
